@@ -1,0 +1,9 @@
+namespace Lib.NetExtension.Extensions;
+
+public static class StringExtensions
+{
+   public static bool IsNullOrEmpty(this string value)
+   {
+      return string.IsNullOrEmpty(value);
+   }
+}

@@ -1,0 +1,79 @@
+// Stand-in for the office suite's interop (Microsoft.Office.Interop.Excel), a host program that this
+// machine lacks: only the members that ExcelHelper calls. It really converts, reading every sheet
+// with ExcelDataReader and writing it with ClosedXML.
+using System.IO;
+using System.Text;
+using ClosedXML.Excel;
+using ExcelDataReader;
+
+namespace Microsoft.Office.Interop.Excel;
+
+public enum XlFileFormat
+{
+   xlOpenXMLWorkbook = 51
+}
+
+public enum XlSaveAsAccessMode
+{
+   xlNoChange = 1
+}
+
+public class ApplicationClass
+{
+   public Workbooks Workbooks { get; } = new();
+
+   public void Quit()
+   {
+   }
+}
+
+public sealed class Workbooks
+{
+   public Workbook Open(string fileName, params object[] options)
+   {
+      if (!File.Exists(fileName))
+      {
+         throw new FileNotFoundException("Cannot open the workbook.", fileName);
+      }
+
+      return new Workbook(fileName);
+   }
+}
+
+public sealed class Workbook
+{
+   private readonly string _fileName;
+
+   public Workbook(string fileName)
+   {
+      _fileName = fileName;
+   }
+
+   /// <summary>
+   /// Writes each sheet under its own name, every cell value at the same row and column.
+   /// </summary>
+   public void SaveAs(string fileName, params object[] options)
+   {
+      Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+      using var stream = File.OpenRead(_fileName);
+      using var reader = ExcelReaderFactory.CreateReader(stream);
+      using var book = new XLWorkbook();
+      do
+      {
+         IXLWorksheet sheet = book.AddWorksheet(reader.Name);
+         for (int row = 1; reader.Read(); row++)
+         {
+            for (int column = 0; column < reader.FieldCount; column++)
+            {
+               sheet.Cell(row, column + 1).Value = XLCellValue.FromObject(reader.GetValue(column));
+            }
+         }
+      } while (reader.NextResult());
+
+      book.SaveAs(fileName);
+   }
+
+   public void Close(params object[] options)
+   {
+   }
+}
