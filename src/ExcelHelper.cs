@@ -17,18 +17,24 @@ public static class ExcelHelper
          File.Delete(outputFileName);
       }
 
-      // Starts a separate office-suite process; Quit below ends it only if no call before it
+      // Starts a separate office-suite process; Quit below ends it even when opening or saving
       // throws.
       var excelApp = new XlInterop.ApplicationClass();
-      XlInterop.Workbook workbook = excelApp.Workbooks.Open(sourceFileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
-         Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
-         Type.Missing);
+      XlInterop.Workbook workbook = null;
+      try
+      {
+         workbook = excelApp.Workbooks.Open(sourceFileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
+            Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
+            Type.Missing);
 
-      workbook.SaveAs(outputFileName, XlInterop.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
-         XlInterop.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-
-      workbook.Close(Type.Missing, Type.Missing, Type.Missing);
-      excelApp.Quit();
+         workbook.SaveAs(outputFileName, XlInterop.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
+            XlInterop.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+      }
+      finally
+      {
+         workbook?.Close(Type.Missing, Type.Missing, Type.Missing);
+         excelApp.Quit();
+      }
    }
 
    /// <summary>

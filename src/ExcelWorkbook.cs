@@ -10,6 +10,7 @@ namespace Lib.Excel;
 public sealed class ExcelWorkbook : IDisposable
 {
    private readonly ExcelPackage _package;
+   private readonly string _tempFileName;
 
    static ExcelWorkbook()
    {
@@ -21,12 +22,12 @@ public sealed class ExcelWorkbook : IDisposable
    public ExcelWorkbook(string filename)
    {
       // Existing .xls files are first converted to a temporary .xlsx, so Save writes to that copy
-      // rather than the original.
+      // rather than the original; Dispose deletes the copy.
       if (Path.GetExtension(filename).Equals(".xls", StringComparison.OrdinalIgnoreCase) && File.Exists(filename))
       {
-         string outName = Path.GetTempFileName() + ".xlsx";
-         ExcelHelper.SaveToXlsx(filename, outName);
-         filename = outName;
+         _tempFileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+         ExcelHelper.SaveToXlsx(filename, _tempFileName);
+         filename = _tempFileName;
       }
 
       _package = new ExcelPackage(filename);
@@ -54,5 +55,9 @@ public sealed class ExcelWorkbook : IDisposable
    public void Dispose()
    {
       _package.Dispose();
+      if (_tempFileName != null)
+      {
+         File.Delete(_tempFileName);
+      }
    }
 }

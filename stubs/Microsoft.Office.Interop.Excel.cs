@@ -40,13 +40,16 @@ public sealed class Workbooks
    }
 }
 
+/// <summary>
+/// Like the office suite, an open workbook keeps its file open until Close.
+/// </summary>
 public sealed class Workbook
 {
-   private readonly string _fileName;
+   private readonly FileStream _stream;
 
    public Workbook(string fileName)
    {
-      _fileName = fileName;
+      _stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
    }
 
    /// <summary>
@@ -55,8 +58,8 @@ public sealed class Workbook
    public void SaveAs(string fileName, params object[] options)
    {
       Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
-      using var stream = File.OpenRead(_fileName);
-      using var reader = ExcelReaderFactory.CreateReader(stream);
+      _stream.Position = 0;
+      using var reader = ExcelReaderFactory.CreateReader(_stream, new ExcelReaderConfiguration { LeaveOpen = true });
       using var book = new XLWorkbook();
       do
       {
@@ -75,5 +78,6 @@ public sealed class Workbook
 
    public void Close(params object[] options)
    {
+      _stream.Dispose();
    }
 }

@@ -145,6 +145,14 @@ public class ExcelWorkbookTests
       Assert.Equal("Prices", workbook.GetSheet(0).Name);
       Assert.Equal("pear", workbook.GetSheet(0).GetCellValue<string>(3, "A"));
       Assert.Equal(2, workbook.GetSheet(0).GetCellValue<double>(3, "B"));
+
+      // A source that fails to convert is still closed, so it can be opened alone afterwards.
+      string corrupt = NewPath(".xls");
+      File.WriteAllText(corrupt, "not a workbook");
+      Assert.ThrowsAny<Exception>(() => ExcelHelper.SaveToXlsx(corrupt, output));
+      using (File.Open(corrupt, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+      {
+      }
    }
 
    [Fact]
