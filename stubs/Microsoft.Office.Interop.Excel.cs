@@ -29,13 +29,11 @@ public class ApplicationClass
 
 public sealed class Workbooks
 {
+   /// <summary>
+   /// A missing file throws FileNotFoundException as the workbook opens it.
+   /// </summary>
    public Workbook Open(string fileName, params object[] options)
    {
-      if (!File.Exists(fileName))
-      {
-         throw new FileNotFoundException("Cannot open the workbook.", fileName);
-      }
-
       return new Workbook(fileName);
    }
 }
