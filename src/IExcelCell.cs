@@ -1,6 +1,3 @@
-using System;
-using OfficeOpenXml;
-
 namespace Lib.Excel;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System.Drawing;
-using OfficeOpenXml.Style;
 
 namespace Lib.Excel;
 

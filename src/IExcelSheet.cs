@@ -1,5 +1,3 @@
-using OfficeOpenXml;
-
 namespace Lib.Excel;
 
 /// <summary>
