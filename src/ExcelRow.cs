@@ -32,7 +32,7 @@ internal sealed class ExcelRow : IExcelRow
    /// </summary>
    public IExcelCell GetCell(int columnNumber)
    {
-      ArgumentValidation.GreaterOrEqual<int>(columnNumber, 1, nameof(columnNumber));
+      ArgumentValidation.GreaterOrEqual(columnNumber, 1, nameof(columnNumber));
       return new ExcelCell(_worksheet, _row.StartRow, columnNumber);
    }
 }

@@ -19,7 +19,7 @@ internal sealed class ExcelSheet : IExcelSheet
    /// </summary>
    public IExcelRow GetRow(int number)
    {
-      ArgumentValidation.GreaterOrEqual<int>(number, 1, nameof(number));
+      ArgumentValidation.GreaterOrEqual(number, 1, nameof(number));
       return new ExcelRow(_worksheet.Rows[number], _worksheet);
    }
 
@@ -37,7 +37,7 @@ internal sealed class ExcelSheet : IExcelSheet
 
    public void SetColumnWidth(int columnNumber, double width)
    {
-      ArgumentValidation.GreaterOrEqual<int>(columnNumber, 1, nameof(columnNumber));
+      ArgumentValidation.GreaterOrEqual(columnNumber, 1, nameof(columnNumber));
       _worksheet.Column(columnNumber).Width = width;
    }
 }

@@ -41,7 +41,7 @@ public enum ExcelHorizontalAlignment
    Distributed,
    // 在整个宽度内均匀分布文字
    Justify
-};
+}
 
 /// <summary>
 /// Style settings that apply to every cell in the range.
