@@ -59,8 +59,7 @@ public static class ExcelHelper
       if (name.Length == 2)
       {
          int offset = (ExcelColNameToIndex(name[0]) + 1) * 26;
-         int chIdx = ExcelColNameToIndex(name[1]);
-         return offset + chIdx;
+         return offset + ExcelColNameToIndex(name[1]);
       }
 
       throw new NotSupportedException();

@@ -31,8 +31,7 @@ internal sealed class ExcelSheet : IExcelSheet
    public void SetColumnWidth(string columnName, double width)
    {
       // Letter names map to 1-based columns, e.g. "A" is column 1.
-      int col = 1 + ExcelHelper.ExcelColNameToIndex(columnName);
-      _worksheet.Column(col).Width = width;
+      _worksheet.Column(1 + ExcelHelper.ExcelColNameToIndex(columnName)).Width = width;
    }
 
    public void SetColumnWidth(int columnNumber, double width)
